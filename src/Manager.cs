@@ -22,7 +22,7 @@ public class Manager : MonoBehaviour {
 	public bool gameIsPaused;
 	public Text starText;
 	public bool hasGameplayStar;
-	public int ELLEREX_BADGE;
+	public int TATAY_BADGE;
 	public UIWaeponCounter uiweaponCounter;
 	public GameObject buttonMiriamJutsu;
 	public GameObject buttonBatoDelarosa;
@@ -107,8 +107,8 @@ public class Manager : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		ELLEREX_BADGE = SecurePrefs.GetInt(GameVars.instance.saveFileName +"tataybadge");
-		print ("tataybadge " + ELLEREX_BADGE);
+		TATAY_BADGE = SecurePrefs.GetInt(GameVars.instance.saveFileName +"tataybadge");
+		print ("tataybadge " + TATAY_BADGE);
 		if (Application.internetReachability != NetworkReachability.NotReachable) {
 			hasInternetConnection = true;
 			Debug.Log ("Has Internet Connection...");
@@ -122,14 +122,14 @@ public class Manager : MonoBehaviour {
 
 	}
 	public void UNLOCK_CAYATANO(){
-		if (ELLEREX_BADGE < 300) {
+		if (TATAY_BADGE < 300) {
 			print ("walang pera cayatano buy... ");
 			ShopManager.instance.showWarning ();
 			return;
 		}
-		ELLEREX_BADGE -=  300;
-		GameVars.instance.saved_ellerexBadge ();
-		ELLEREX_BADGE +=  20;
+		TATAY_BADGE -=  300;
+		GameVars.instance.saved_tatayBadge ();
+		TATAY_BADGE +=  20;
 		helpCallScreen.instance.BUY_CAYATANO_LASER ();
 		PlayerPrefs.SetInt (GameVars.instance.saveFileName + "cayatanoUnlocked", 1);
 		SoundSystem.instance.playAudioClip (SoundSystem.instance.sound_buyShop, 1f, false);
@@ -327,15 +327,15 @@ public class Manager : MonoBehaviour {
 		}
 	}
 	public void watchAdsReward(){
-		instance.ELLEREX_BADGE += 3;
+		instance.TATAY_BADGE += 3;
 	}
 	public void gotoTrainToGensan(){
 		Application.OpenURL("http://play.google.com/store/apps/details?id=com.examplegames.trainToGensan");
 		PlayerPrefs.SetInt (GameVars.instance.saveFileName + "napindutNaAdsTTG", 1);
 	}
 	public void addBadge(int val){
-		ELLEREX_BADGE += val;
-		GameVars.instance.saved_ellerexBadge ();
+		TATAY_BADGE += val;
+		GameVars.instance.saved_tatayBadge ();
 	}
 	public void showInAppScreen(){
 		INAPP_SCREEN.SetActive (true);

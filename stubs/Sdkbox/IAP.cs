@@ -1,0 +1,72 @@
+// Stand-in for the SDKBOX in-app purchase plug-in (Sdkbox.IAP, Sdkbox.Product). There is no store:
+// no purchase is ever paid, whatever the scene or settings say. purchase() of a known product
+// reports onFailure(product, "no payment was made"), an unknown id onFailure(product, "unknown product").
+// Only a test can make one purchase succeed, by calling payNextPurchaseForTest() just before it.
+// Callbacks are plain Action fields (the scene wires them to InAppPurchase's handlers) and are
+// called at once, in the same call. The product list is a List<Product> (filled by the scene), not
+// src's Sdkbox.ProductDescription: the stand-ins build before src and cannot see src's types.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Sdkbox
+{
+	public class Product
+	{
+		public string name = "";
+		public string id = "";
+		public string price = "";
+		public bool consumable;
+	}
+
+	public class IAP : MonoBehaviour
+	{
+		public List<Product> androidProducts = new List<Product>();
+
+		public Action<bool> onInitialized;
+		public Action<Product> onSuccess;
+		public Action<Product, string> onFailure;
+		public Action<Product> onCanceled;
+		public Action<Product> onRestored;
+		public Action<Product[]> onProductRequestSuccess;
+		public Action<string> onProductRequestFailure;
+		public Action<string> onRestoreComplete;
+
+		bool payNext;
+
+		/// <summary>Tests only: the next purchase() of a known product succeeds once.</summary>
+		public void payNextPurchaseForTest() { payNext = true; }
+
+		void Start()
+		{
+			onInitialized?.Invoke(true);
+		}
+
+		Product[] products()
+		{
+			Product[] list = new Product[androidProducts.Count];
+			for (int i = 0; i < list.Length; i++)
+				list[i] = new Product { name = androidProducts[i].name, id = androidProducts[i].id, price = androidProducts[i].price, consumable = androidProducts[i].consumable };
+			return list;
+		}
+
+		public void getProducts() { onProductRequestSuccess?.Invoke(products()); }
+
+		public void refresh() { onProductRequestSuccess?.Invoke(products()); }
+
+		public void purchase(string id)
+		{
+			Product product = Array.Find(products(), p => p.id == id);
+			bool pay = payNext;
+			payNext = false;
+			if (product == null)
+				onFailure?.Invoke(new Product { name = id, id = id }, "unknown product");
+			else if (pay)
+				onSuccess?.Invoke(product);
+			else
+				onFailure?.Invoke(product, "no payment was made");
+		}
+
+		public void restore() { onRestoreComplete?.Invoke("nothing to restore"); }
+	}
+}
