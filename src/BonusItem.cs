@@ -1,24 +1,7 @@
 using UnityEngine;
 
-public class BonusItem : MonoBehaviour {
-
-	public float startX = 10f;
-	public float speed = -0.33f;
-
-	void OnEnable () {
-		// enters from the right edge
-		transform.position = new Vector2 (startX, transform.position.y);
-	}
-
-	void FixedUpdate () {
-		if (Manager.instance.gameIsPaused || GameVars.instance.stopGroundSpeed) return;
-
-		GameVars.instance.globalMoveX (transform, speed);
-
-		if (transform.position.x <= -10) {
-			balikSaPool ();
-		}
-	}
+// enters and scrolls like the helper pickups (BonusHelpcall)
+public class BonusItem : BonusHelpcall {
 
 	// the hero touched it: a random owned gun, not the main handgun or the powered forms
 	public void equipWeapon(){
@@ -36,9 +19,5 @@ public class BonusItem : MonoBehaviour {
 		GameVars.instance.duterte.setWeaponPropertiesAndEquipWpn (kind);
 		SoundSystem.instance.playAudioClip (SoundSystem.instance.getWeapon, 1f, false);
 		balikSaPool ();
-	}
-
-	public void balikSaPool(){
-		gameObject.SetActive (false);
 	}
 }
