@@ -2,8 +2,8 @@
 // no purchase is ever paid, whatever the scene or settings say. purchase() of a known product
 // reports onFailure(product, "no payment was made"), an unknown id onFailure(product, "unknown product").
 // Only a test can make one purchase succeed, by calling payNextPurchaseForTest() just before it.
-// Callbacks are plain Action fields (the scene wires them to InAppPurchase's handlers) and are
-// called at once, in the same call. The product list is a List<Product> (filled by the scene), not
+// Callbacks are plain Action fields (the scene wires them to InAppPurchase's handlers); like the
+// store's, the answer comes later: in the next frame. The product list is a List<Product> (filled by the scene), not
 // src's Sdkbox.ProductDescription: the stand-ins build before src and cannot see src's types.
 using System;
 using System.Collections.Generic;
@@ -33,6 +33,7 @@ namespace Sdkbox
 		public Action<string> onRestoreComplete;
 
 		bool payNext;
+		Action answer;
 
 		/// <summary>Tests only: the next purchase() of a known product succeeds once.</summary>
 		public void payNextPurchaseForTest() { payNext = true; }
@@ -40,6 +41,13 @@ namespace Sdkbox
 		void Start()
 		{
 			onInitialized?.Invoke(true);
+		}
+
+		void Update()
+		{
+			Action a = answer;
+			answer = null;
+			a?.Invoke();
 		}
 
 		Product[] products()
@@ -50,9 +58,9 @@ namespace Sdkbox
 			return list;
 		}
 
-		public void getProducts() { onProductRequestSuccess?.Invoke(products()); }
+		public void getProducts() { answer = () => onProductRequestSuccess?.Invoke(products()); }
 
-		public void refresh() { onProductRequestSuccess?.Invoke(products()); }
+		public void refresh() { getProducts(); }
 
 		public void purchase(string id)
 		{
@@ -60,13 +68,13 @@ namespace Sdkbox
 			bool pay = payNext;
 			payNext = false;
 			if (product == null)
-				onFailure?.Invoke(new Product { name = id, id = id }, "unknown product");
+				answer = () => onFailure?.Invoke(new Product { name = id, id = id }, "unknown product");
 			else if (pay)
-				onSuccess?.Invoke(product);
+				answer = () => onSuccess?.Invoke(product);
 			else
-				onFailure?.Invoke(product, "no payment was made");
+				answer = () => onFailure?.Invoke(product, "no payment was made");
 		}
 
-		public void restore() { onRestoreComplete?.Invoke("nothing to restore"); }
+		public void restore() { answer = () => onRestoreComplete?.Invoke("nothing to restore"); }
 	}
 }
