@@ -182,6 +182,8 @@ public static class Scene
 		var shop = Make("ShopManager").AddComponent<ShopManager>();
 		shop.guns = Guns(hero, pinPoint, muzzle);
 		shop.shopScreen = shopScreen;
+		// The not-enough-badges notice is also shown over the help-call screen, so it sits at the UI root.
+		shop.warning = Screen("warning", false);
 		Fill(shop, shopScreen, false);
 
 		// The pool and everything it hands out.

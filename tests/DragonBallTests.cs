@@ -1,0 +1,84 @@
+using UnityEngine;
+using Xunit;
+
+public class DragonBallTests : PoweredRunTest {
+	[Fact] // guns 27 and 28 bought: seven balls give the powered form, its wave drains the meter, charging gives the stronger form, an empty meter the handgun
+	public void SevenBallsPowerUpAndAnEmptyMeterGivesTheHandgunBack(){
+		UnityEngine.Random.InitState(1);
+		BuyBadges("buy_badge_3000");
+		Do("ShopManager buyGun 27");
+		Do("ShopManager buyGun 28");
+		StartRun();
+		Do("Manager skipHelpCallScreen");
+		FireUntil(() => G.IS_SUPER_SAYAN, 0.7f, 40);
+		var meter = G.duterte.sayanMeter;
+		Assert.True(G.IS_SUPER_SAYAN && M.dragonBallStats.uiMeter.activeSelf && G.duterte.buttonChargeToSayan3.activeSelf);
+		Assert.Equal(0, G.dragonballCount);
+		Assert.Equal(1f, meter.fillAmount);
+		Do("Duterte fireGunDown");
+		Wait(2);
+		Assert.InRange(meter.fillAmount, 0.3f, 0.9f);
+		Do("Duterte CHARGE_SUPER_SAYAN");
+		Wait(7.5f);
+		Assert.True(G.IS_SUPER_SAYAN_3);
+		FireUntil(() => !G.IS_SUPER_SAYAN, 1, 20);
+		Wait(0.2f);
+		Assert.True(meter.fillAmount <= 0);
+		Assert.True(G.isUsingMainHandgun);
+		Assert.Equal("∞", M.ammoCountTxt.text);
+		Assert.False(M.dragonBallStats.uiMeter.activeSelf);
+	}
+
+	[Fact] // fresh save, nothing bought: the showcase form's burst costs 76 and, without the unlock, one slice ends it with energy left
+	public void FreshSaveShowcaseFormEndsAfterOneSliceWithoutTheUnlock(){
+		UnityEngine.Random.InitState(1);
+		Wait(1);
+		StartRun();
+		Wait(0.5f);
+		Do("Duterte CHARGE_SUPER_SAYAN");
+		Wait(7.5f);
+		Assert.True(G.IS_SUPER_SAYAN_3 && !G.SUPER_SAYANG3_IS_UNLOCK);
+		Do("Duterte fireGunDown");
+		Wait(3);
+		Assert.Equal(324, G.magazine);
+		Do("Duterte fireGunDown");
+		Wait(0.5f);
+		Assert.False(G.IS_SUPER_SAYAN);
+		Assert.True(G.isUsingMainHandgun);
+		Assert.Equal(264f / 400f, G.duterte.sayanMeter.fillAmount, 3);
+	}
+
+	[Fact] // gun 27 without 28 on a later launch: no charge button, a wave drains 1 a step, and the wave that empties the meter gives the handgun
+	public void WithoutTheStrongerFormWavesDrainSlowlyAndTheLastGivesTheHandgun(){
+		Wait(1);
+		Relaunch();
+		UnityEngine.Random.InitState(1);
+		BuyBadges("buy_badge_750");
+		Do("ShopManager buyGun 27");
+		StartRun();
+		Do("Manager skipHelpCallScreen");
+		FireUntil(() => G.IS_SUPER_SAYAN, 0.7f, 40);
+		Assert.False(G.duterte.buttonChargeToSayan3.activeSelf);
+		Do("Duterte fireGunDown");
+		Wait(2);
+		Assert.InRange(G.duterte.sayanMeter.fillAmount, 0.78f, 0.82f);
+		FireUntil(() => !G.IS_SUPER_SAYAN, 1.8f, 10);
+		Wait(1.7f);
+		Assert.True(G.isUsingMainHandgun && G.duterte.sayanMeter.fillAmount <= 0);
+		Assert.False(G.duterte.isDead);
+	}
+
+	[Fact] // gun 28 bought without gun 27: the early balls a fresh buy brings stay away, since gun 27 gates them
+	public void NoBallsWithoutGun27EvenRightAfterBuyingTheStrongerForm(){
+		UnityEngine.Random.InitState(1);
+		BuyBadges("buy_badge_3000");
+		Do("ShopManager buyGun 28");
+		StartRun();
+		Do("Manager skipHelpCallScreen");
+		for (int i = 0; i < 12; i++) {
+			Wait(1);
+			Assert.Empty(GameObject.FindGameObjectsWithTag("dragonbull"));
+		}
+		Assert.Equal(0, G.dragonballCount);
+	}
+}

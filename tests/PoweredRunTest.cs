@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+
+public abstract class PoweredRunTest : SceneTest {
+	protected static GameVars G => GameVars.instance;
+	protected static Manager M => Manager.instance;
+	protected float t0;
+
+	protected static void Relaunch(){
+		Host.Reset();
+		Scene.Build();
+		Host.Frame();
+	}
+
+	protected static void BuyBadges(string product){
+		Do("online on");
+		Do("InAppPurchase payNextPurchaseForTest");
+		Do("InAppPurchase Purchase " + product);
+		Wait(1.5f);
+	}
+
+	protected void StartRun(){
+		Do("GameVars startNow");
+		t0 = Time.time;
+	}
+
+	protected static void FireUntil(Func<bool> done, float every, int tries){
+		for (int i = 0; i < tries && !done(); i++) {
+			Do("Duterte fireGunDown");
+			Wait(0.1f);
+			Do("Duterte fireGunUp");
+			Wait(every - 0.1f);
+		}
+	}
+
+	protected void Tutorial(){
+		UnityEngine.Random.InitState(1);
+		Wait(1);
+		StartRun();
+		Wait(0.5f);
+		Do("Duterte CHARGE_SUPER_SAYAN");
+		Wait(7.5f);
+		Do("Duterte fireGunDown");
+		Wait(3);
+		Do("Duterte fireGunDown");
+		Wait(1);
+		FireUntil(() => M.buttonMiriamJutsu.activeSelf, 1, 30);
+	}
+
+	protected void CayatanoRun(){
+		Wait(1);
+		Relaunch();
+		UnityEngine.Random.InitState(1);
+		BuyBadges("buy_badge_750");
+		StartRun();
+		Wait(0.1f);
+		Do("Manager UNLOCK_CAYATANO");
+		Do("Manager skipHelpCallScreen");
+		FireUntil(() => M.buttonCayatano.activeSelf, 1, 30);
+	}
+}
