@@ -4,7 +4,6 @@ using UnityEngine;
 using Xunit;
 
 public abstract class RunTest : SceneTest {
-	protected static GameVars G => GameVars.instance;
 	protected static Duterte Hero => GameVars.instance.duterte;
 	protected static string Ammo => Manager.instance.ammoCountTxt.text;
 
@@ -33,13 +32,6 @@ public abstract class RunTest : SceneTest {
 		Do("Duterte fireGunUp");
 		Do("Duterte moveForward");
 		for (int i = 0; i < 120 && !G.isGameOver; i++) Wait(0.5f);
-	}
-
-	protected static void Relaunch(){
-		Host.Reset();
-		GameVars.gameOverCount = 0;
-		Scene.Build();
-		Host.Frame();
 	}
 
 	protected static void Restart(int seed){

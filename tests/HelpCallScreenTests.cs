@@ -9,7 +9,6 @@ public class HelpCallScreenTests : SceneTest {
 	static int Badges => Manager.instance.TATAY_BADGE;
 	static int Saved(string key) => SecurePrefs.GetInt(key);
 	static void OpenWith(int badges){ Wait(3.5f); Manager.instance.TATAY_BADGE = badges; GameVars.instance.saved_tatayBadge(); Do("GameVars startNow"); Wait(0.1f); }
-	static void Relaunch(){ Host.Reset(); Scene.Build(); Host.Frame(); Wait(3.5f); }
 
 	[Fact] // job 3
 	public void BuyingTwoHelpersPaysSavesAndStartsTheRun(){
@@ -50,6 +49,7 @@ public class HelpCallScreenTests : SceneTest {
 		Assert.False(Open);
 		Assert.True(Running && Manager.instance.uiMiriam.activeSelf && !Manager.instance.uiBato.activeSelf);
 		Relaunch();
+		Wait(3.5f);
 		Manager.instance.addBadge(20);
 		Do("GameVars startNow");
 		Wait(0.1f);
@@ -57,6 +57,7 @@ public class HelpCallScreenTests : SceneTest {
 		Assert.True(Open && screen.harangSlot2.activeSelf && !screen.price2.gameObject.activeSelf && screen.price1.gameObject.activeSelf);
 		Do("helpCallScreen BUY_BATO_DELAROSA");
 		Relaunch();
+		Wait(3.5f);
 		Do("GameVars startNow");
 		Assert.False(Open);
 		Assert.True(Running);

@@ -4,18 +4,10 @@ using UnityEngine;
 using Xunit;
 
 public class MenuTests : SceneTest {
-	static GameObject Screen(string name) => Scene.screens.Find(s => s.name == name);
-	static GameVars Gv => GameVars.instance;
 
 	static void RunUntilGameOver(){
-		for (int i = 0; i < 80 && !Gv.isGameOver; i++) Wait(0.5f);
-		Assert.True(Gv.isGameOver);
-	}
-
-	static void Relaunch(){
-		Host.Reset();
-		Scene.Build();
-		Host.Frame();
+		for (int i = 0; i < 80 && !G.isGameOver; i++) Wait(0.5f);
+		Assert.True(G.isGameOver);
 	}
 
 	static string Printed(params string[] lines){
@@ -33,17 +25,17 @@ public class MenuTests : SceneTest {
 		Do("GameVars showPauseMenu");
 		Assert.True(Screen("pauseMenu").activeSelf);
 		Assert.Equal(0f, Time.timeScale);
-		int meters = Gv.meters;
+		int meters = G.meters;
 		var street = UnityEngine.Object.FindObjectOfType<sideScrollGameObj>().transform;
 		float x = street.position.x;
 		Wait(3);
-		Assert.Equal(meters, Gv.meters);
+		Assert.Equal(meters, G.meters);
 		Assert.Equal(x, street.position.x);
 		Do("GameVars gotoNo");
 		Assert.False(Screen("pauseMenu").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Wait(2.1f);
-		Assert.True(Gv.meters >= meters + 2);
+		Assert.True(G.meters >= meters + 2);
 		Do("GameVars pauseNow");
 		Assert.True(Screen("pauseScreen").activeSelf);
 		Assert.Equal(0f, Time.timeScale);
@@ -61,9 +53,9 @@ public class MenuTests : SceneTest {
 	public void AfterGameOverMetersStopAndThePauseMenuWillNotOpen(){
 		Do("GameVars startNow");
 		RunUntilGameOver();
-		int meters = Gv.meters;
+		int meters = G.meters;
 		Wait(2);
-		Assert.Equal(meters, Gv.meters);
+		Assert.Equal(meters, G.meters);
 		Do("GameVars showPauseMenu");
 		Assert.False(Screen("pauseMenu").activeSelf);
 		Assert.NotEqual(0f, Time.timeScale);
@@ -75,7 +67,7 @@ public class MenuTests : SceneTest {
 		for (int i = 0; i < keys.Length; i++) PlayerPrefs.SetInt(keys[i] + "save1", 11 + i);
 		Do("GameVars showStatsScreen");
 		Assert.True(Screen("statscreen").activeSelf);
-		for (int i = 0; i < keys.Length; i++) Assert.Equal("" + (11 + i), Gv.txtStats[i].text);
+		for (int i = 0; i < keys.Length; i++) Assert.Equal("" + (11 + i), G.txtStats[i].text);
 	}
 
 	[Fact]
@@ -91,10 +83,10 @@ public class MenuTests : SceneTest {
 		Wait(3);
 		RunUntilGameOver();
 		Wait(3.5f);
-		Assert.True(Gv.kills > 0);
+		Assert.True(G.kills > 0);
 		Do("GameVars showStatsScreen");
-		Assert.Equal("" + (5 + Gv.kills), Gv.txtStats[0].text);
-		Assert.Equal("" + Gv.score, Gv.txtStats[6].text);
+		Assert.Equal("" + (5 + G.kills), G.txtStats[0].text);
+		Assert.Equal("" + G.score, G.txtStats[6].text);
 	}
 
 	[Fact]
@@ -107,7 +99,7 @@ public class MenuTests : SceneTest {
 		Do("Duterte fireGunDown");
 		Wait(3);
 		RunUntilGameOver();
-		string score = Gv.scoreText.text;
+		string score = G.scoreText.text;
 		Assert.NotEqual("0", score);
 		string fb = Printed("GameVars FacebookPost");
 		Assert.Contains("OpenURL: http://facebook.com/dialog/feed?", fb);
@@ -174,7 +166,7 @@ public class MenuTests : SceneTest {
 		Wait(1);
 		Assert.True(street.position.x < sx - 1 && lamp.position.x < lx - 1);
 		Do("Duterte CHARGE_SUPER_SAYAN");
-		Assert.True(Gv.stopGroundSpeed);
+		Assert.True(G.stopGroundSpeed);
 		sx = street.position.x; lx = lamp.position.x;
 		Wait(1);
 		Assert.Equal(sx, street.position.x);

@@ -2,15 +2,7 @@ using System;
 using UnityEngine;
 
 public abstract class PoweredRunTest : SceneTest {
-	protected static GameVars G => GameVars.instance;
-	protected static Manager M => Manager.instance;
 	protected float t0;
-
-	protected static void Relaunch(){
-		Host.Reset();
-		Scene.Build();
-		Host.Frame();
-	}
 
 	protected static void BuyBadges(string product){
 		Do("online on");

@@ -9,7 +9,6 @@ public class RunTests : SceneTest {
 	static void Returning(int seed){ PlayerPrefs.SetString("isFirstTrysave1", "no"); Fresh(seed); }
 	static void Fresh(int seed){ Random.InitState(seed); Wait(3.5f); }
 	static void Fight(float s){ for (float t = 0; t < s; t += 0.5f) { Do("Duterte fireGunDown"); Wait(System.Math.Min(0.5f, s - t)); } }
-	static void Relaunch(){ Host.Reset(); Scene.Build(); Host.Frame(); }
 
 	[Fact] // job 2
 	public void StartCountsMetersSendsWavesAndBringsTheFirstBonusWeaponAt15s(){

@@ -3,14 +3,26 @@ using UnityEngine;
 
 // Each test plays the example's scene from a fresh save, as a newly started game would.
 public abstract class SceneTest {
+	protected static GameVars G => GameVars.instance;
+	protected static Manager M => Manager.instance;
+
 	protected SceneTest(){
-		Host.Reset();
 		PlayerPrefs.filePath = Path.GetTempFileName();
 		Application.internetReachability = NetworkReachability.NotReachable;
+		Relaunch();
+	}
+
+	// The game started anew on the same save.
+	protected static void Relaunch(){
+		Host.Reset();
 		GameVars.gameOverCount = 0;
 		Manager.isMute = false;
 		Scene.Build();
 		Host.Frame();
+	}
+
+	protected static GameObject Screen(string name){
+		return Scene.screens.Find(s => s.name == name);
 	}
 
 	protected static string Do(string line){

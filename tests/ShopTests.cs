@@ -2,15 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class ShopTests : SceneTest {
-	static GameObject Screen(string name) => Scene.screens.Find(s => s.name == name);
 	static ShopManager Shop => ShopManager.instance;
-
-	static void Relaunch(){
-		Host.Reset();
-		PlayerPrefs.filePath = PlayerPrefs.filePath;
-		Scene.Build();
-		Host.Frame();
-	}
 
 	[Fact]
 	public void ShopSellsOnlyForEnoughBadgesAndTheNextLaunchKeepsWhatWasBought(){
