@@ -5,6 +5,16 @@ using Xunit;
 
 public class MenuTests : SceneTest {
 
+	static void PlayFreshRunToGameOver(){
+		Do("GameVars startNow");
+		Wait(0.5f);
+		Do("Duterte CHARGE_SUPER_SAYAN");
+		Wait(8);
+		Do("Duterte fireGunDown");
+		Wait(3);
+		RunUntilGameOver();
+	}
+
 	static void RunUntilGameOver(){
 		for (int i = 0; i < 80 && !G.isGameOver; i++) Wait(0.5f);
 		Assert.True(G.isGameOver);
@@ -75,13 +85,7 @@ public class MenuTests : SceneTest {
 		PlayerPrefs.SetInt("ov_killssave1", 5);
 		Relaunch();
 		UnityEngine.Random.InitState(4);
-		Do("GameVars startNow");
-		Wait(0.5f);
-		Do("Duterte CHARGE_SUPER_SAYAN");
-		Wait(8);
-		Do("Duterte fireGunDown");
-		Wait(3);
-		RunUntilGameOver();
+		PlayFreshRunToGameOver();
 		Wait(3.5f);
 		Assert.True(G.kills > 0);
 		Do("GameVars showStatsScreen");
@@ -92,13 +96,7 @@ public class MenuTests : SceneTest {
 	[Fact]
 	public void SharePostsCarryTheScoreAndRatingIsRemembered(){
 		UnityEngine.Random.InitState(4);
-		Do("GameVars startNow");
-		Wait(0.5f);
-		Do("Duterte CHARGE_SUPER_SAYAN");
-		Wait(8);
-		Do("Duterte fireGunDown");
-		Wait(3);
-		RunUntilGameOver();
+		PlayFreshRunToGameOver();
 		string score = G.scoreText.text;
 		Assert.NotEqual("0", score);
 		string fb = Printed("GameVars FacebookPost");
