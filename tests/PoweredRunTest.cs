@@ -6,7 +6,7 @@ public abstract class PoweredRunTest : SceneTest {
 
 	protected static void BuyBadges(string product){
 		Do("online on");
-		Do("InAppPurchase payNextPurchaseForTest");
+		Sdkbox.IAP.payNextPurchaseForTest(UnityEngine.Object.FindObjectOfType<Sdkbox.IAP>());
 		Do("InAppPurchase Purchase " + product);
 		Wait(1.5f);
 	}

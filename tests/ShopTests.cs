@@ -60,7 +60,7 @@ public class ShopTests : SceneTest {
 		Wait(0.1f);
 		Assert.False(Screen("purchaseLoadingScreen").activeSelf);
 		Assert.Equal(0, Manager.instance.TATAY_BADGE);
-		iap.payNextPurchaseForTest();
+		Sdkbox.IAP.payNextPurchaseForTest(iap);
 		Do("InAppPurchase Purchase buy_badge_750");
 		Wait(1.0f);
 		Assert.Equal(0, Manager.instance.TATAY_BADGE);
@@ -78,12 +78,12 @@ public class ShopTests : SceneTest {
 	[Fact]
 	public void AnUnknownProductPaysNothingAndABuyerSeesNoAdsAfterTheNextLaunch(){
 		Do("online on");
-		Object.FindObjectOfType<Sdkbox.IAP>().payNextPurchaseForTest();
+		Sdkbox.IAP.payNextPurchaseForTest(Object.FindObjectOfType<Sdkbox.IAP>());
 		Do("InAppPurchase Purchase buy_badge_1");
 		Wait(1.5f);
 		Assert.False(Screen("purchaseLoadingScreen").activeSelf);
 		Assert.Equal(0, Manager.instance.TATAY_BADGE);
-		Object.FindObjectOfType<Sdkbox.IAP>().payNextPurchaseForTest();
+		Sdkbox.IAP.payNextPurchaseForTest(Object.FindObjectOfType<Sdkbox.IAP>());
 		Do("InAppPurchase Purchase buy_badge_3000");
 		Wait(1.5f);
 		Assert.Equal(3000, Manager.instance.TATAY_BADGE);

@@ -1,7 +1,8 @@
 // Stand-in for the SDKBOX in-app purchase plug-in (Sdkbox.IAP, Sdkbox.Product). There is no store:
 // no purchase is ever paid, whatever the scene or settings say. purchase() of a known product
 // reports onFailure(product, "no payment was made"), an unknown id onFailure(product, "unknown product").
-// Only a test can make one purchase succeed, by calling payNextPurchaseForTest() just before it.
+// Only a test can make one purchase succeed, by calling IAP.payNextPurchaseForTest(iap) just before it
+// (static, so no SendMessage, button or typed command reaches it).
 // Callbacks are plain Action fields (the scene wires them to InAppPurchase's handlers); like the
 // store's, the answer comes later: in the next frame. The product list is a List<Product> (filled by the scene), not
 // src's Sdkbox.ProductDescription: the stand-ins build before src and cannot see src's types.
@@ -36,7 +37,7 @@ namespace Sdkbox
 		Action answer;
 
 		/// <summary>Tests only: the next purchase() of a known product succeeds once.</summary>
-		public void payNextPurchaseForTest() { payNext = true; }
+		public static void payNextPurchaseForTest(IAP iap) { iap.payNext = true; }
 
 		void Start()
 		{
