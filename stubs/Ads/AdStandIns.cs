@@ -5,11 +5,10 @@ using UnityEngine;
 public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
 	public bool bannerShown;
-	public bool bannerRequested, interRequested;
 	public int interShownCount;
 
-	public void RequestBanner() { bannerRequested = true; Debug.Log("ad: banner requested"); }
-	public void requestInterAds() { interRequested = true; Debug.Log("ad: interstitial requested"); }
+	public void RequestBanner() { Debug.Log("ad: banner requested"); }
+	public void requestInterAds() { Debug.Log("ad: interstitial requested"); }
 	public void showInterAds() { interShownCount++; Debug.Log("ad: interstitial shown"); }
 	public void showBannerAds() { bannerShown = true; Debug.Log("ad: banner shown"); }
 	public void hideBannerAds() { bannerShown = false; Debug.Log("ad: banner hidden"); }

@@ -17,7 +17,6 @@ namespace Sdkbox
 		public string name = "";
 		public string id = "";
 		public string price = "";
-		public bool consumable;
 	}
 
 	public class IAP : MonoBehaviour
@@ -55,7 +54,7 @@ namespace Sdkbox
 		{
 			Product[] list = new Product[androidProducts.Count];
 			for (int i = 0; i < list.Length; i++)
-				list[i] = new Product { name = androidProducts[i].name, id = androidProducts[i].id, price = androidProducts[i].price, consumable = androidProducts[i].consumable };
+				list[i] = new Product { name = androidProducts[i].name, id = androidProducts[i].id, price = androidProducts[i].price };
 			return list;
 		}
 

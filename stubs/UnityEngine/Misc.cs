@@ -12,8 +12,6 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void Log(object message, Object context) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
-		public static void LogError(object message) { Console.WriteLine(message); }
 		public static void LogException(Exception e) { Console.WriteLine(e); }
 	}
 
@@ -85,12 +83,9 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int defaultValue = 0) { var v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
 		public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string key, float defaultValue = 0) { var v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
-		public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, 's') ?? defaultValue; }
 		public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
 		public static bool HasKey(string key) { return Data.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
 		public static void DeleteAll() { Data.Clear(); Save(); }
 	}
 
@@ -107,11 +102,10 @@ namespace UnityEngine
 		public float volume = 1f, pitch = 1f;
 		public bool isPlaying { get; private set; }
 		public AudioClip lastOneShot { get; private set; }
-		public float lastOneShotVolume { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { lastOneShot = c; lastOneShotVolume = volumeScale; }
+		public void PlayOneShot(AudioClip c, float volumeScale = 1f) { lastOneShot = c; }
 	}
 
 	public class Renderer : Component

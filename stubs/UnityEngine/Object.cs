@@ -62,8 +62,6 @@ namespace UnityEngine
 			else if (obj is Component c && !(c is Transform)) c.DestroyComponent();
 			else obj.destroyed = true;
 		}
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
-		public static void DestroyImmediate(Object obj) { Destroy(obj); }
 	}
 
 	public sealed class GameObject : Object
@@ -206,7 +204,6 @@ namespace UnityEngine
 		internal bool _enabled = true;
 		internal bool live, awoken, started;
 		public bool enabled { get { return _enabled; } set { if (_enabled == value) return; _enabled = value; Refresh(); } }
-		public bool isActiveAndEnabled { get { return live; } }
 
 		internal void Refresh()
 		{
@@ -238,8 +235,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddTimer(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Host.CancelTimers(this, null); }
 		public void CancelInvoke(string methodName) { Host.CancelTimers(this, methodName); }
-		public bool IsInvoking() { return Host.timers.Any(t => t.target == this); }
-		public bool IsInvoking(string methodName) { return Host.timers.Any(t => t.target == this && t.method == methodName); }
 		public static void print(object message) { Console.WriteLine(message); }
 	}
 
@@ -285,13 +280,10 @@ namespace UnityEngine
 			set { angle = value.eulerAngles.z - (_parent == null ? 0 : _parent.worldAngle); }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { angle = value.z; } }
 		public void Rotate(Vector3 eulers) { angle = Mathf.Repeat(angle + eulers.z, 360f); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Translate(Vector3 v) { localPosition += v; }
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public Transform Find(string n)
 		{
 			Transform t = this;

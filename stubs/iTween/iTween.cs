@@ -60,14 +60,6 @@ public class iTween : MonoBehaviour
 		foreach (iTween t in tweens) t.isPaused = false;
 	}
 
-	/// <summary>Running (not finished) tweens on an object; for tests and the host.</summary>
-	public static int Count(GameObject target)
-	{
-		int n = 0;
-		foreach (iTween t in tweens) if (t.gameObject == target) n++;
-		return n;
-	}
-
 	static iTween Add(GameObject target, Kind kind, float time, float delay, string easeType, bool ignoreTimeScale)
 	{
 		iTween t = target.AddComponent<iTween>();
