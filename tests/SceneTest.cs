@@ -9,6 +9,7 @@ public abstract class SceneTest {
 	protected SceneTest(){
 		PlayerPrefs.filePath = Path.GetTempFileName();
 		Application.internetReachability = NetworkReachability.NotReachable;
+		Random.InitState(7);
 		Relaunch();
 	}
 
