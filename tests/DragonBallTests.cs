@@ -31,12 +31,7 @@ public class DragonBallTests : PoweredRunTest {
 
 	[Fact] // fresh save, nothing bought: the showcase form's burst costs 76 and, without the unlock, one slice ends it with energy left
 	public void FreshSaveShowcaseFormEndsAfterOneSliceWithoutTheUnlock(){
-		UnityEngine.Random.InitState(1);
-		Wait(1);
-		StartRun();
-		Wait(0.5f);
-		Do("Duterte CHARGE_SUPER_SAYAN");
-		Wait(7.5f);
+		ChargeFreshRun();
 		Assert.True(G.IS_SUPER_SAYAN_3 && !G.SUPER_SAYANG3_IS_UNLOCK);
 		Do("Duterte fireGunDown");
 		Wait(3);

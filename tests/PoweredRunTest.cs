@@ -25,13 +25,18 @@ public abstract class PoweredRunTest : SceneTest {
 		}
 	}
 
-	protected void Tutorial(){
+	// fresh save: start in the powered form and charge it to the stronger one
+	protected void ChargeFreshRun(){
 		UnityEngine.Random.InitState(1);
 		Wait(1);
 		StartRun();
 		Wait(0.5f);
 		Do("Duterte CHARGE_SUPER_SAYAN");
 		Wait(7.5f);
+	}
+
+	protected void Tutorial(){
+		ChargeFreshRun();
 		Do("Duterte fireGunDown");
 		Wait(3);
 		Do("Duterte fireGunDown");
