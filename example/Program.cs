@@ -31,6 +31,10 @@ public static class Program
 
 public static class Commands
 {
+	// A typed line is a press of a button. On the store object only these are buttons; its answers
+	// come from the billing stand-in alone, and badges from stars and the rewarded video.
+	static readonly string[] storeButtons = { "Purchase", "Restore", "Refresh", "getProducts" };
+
 	/// <summary>Runs one command line; returns what it prints (the screen, or an error).</summary>
 	public static string Run(string line)
 	{
@@ -58,8 +62,12 @@ public static class Commands
 				return Screen();
 		}
 		if (words.Length < 2) return "usage: <object> <method> [arg] | wait <s> | key <KeyCode> | online on|off | screen";
+		if (words[0] == "InAppPurchase" ? Array.IndexOf(storeButtons, words[1]) < 0 : words[0] == "Manager" && (words[1] == "addBadge" || words[1] == "watchAdsReward"))
+			return "refused: " + words[0] + " " + words[1] + " is not a button the player can press";
 		GameObject target = GameObject.Find(words[0]);
 		if (target == null) return "no active object named " + words[0];
+		// A button that closes its screen calls GameObject.SetActive(false) itself.
+		if (words[1] == "SetActive" && words.Length > 2 && words[2] == "false") { target.SetActive(false); return ""; }
 		if (words.Length > 2) target.SendMessage(words[1], Arg(words[2]));
 		else target.SendMessage(words[1]);
 		return "";
@@ -102,7 +110,7 @@ public static class Commands
 		if (items.Length > 0) sb.AppendLine("items:" + items);
 		var buttons = new StringBuilder();
 		foreach (GameObject b in Scene.buttons)
-			if (b.activeInHierarchy) buttons.Append(' ').Append(b.name);
+			if (b.activeInHierarchy && b.transform.localScale.x > 0) buttons.Append(' ').Append(b.name);
 		if (buttons.Length > 0) sb.AppendLine("buttons:" + buttons);
 		Manager.BigBossSettings boss = Manager.instance.bigBossSettings;
 		if (boss.bigBossStats.activeInHierarchy)

@@ -79,6 +79,8 @@ public static class Scene
 		gameVars.newBestText = Label("newBestText", gameVars.gameOverUIscreen);
 		gameVars.newBestText.text = "NEW BEST!";
 		gameVars.bestText = Label("bestText", gameVars.gameOverUIscreen);
+		gameVars.adsTrainToGen = Make("adsTrainToGen", gameVars.gameOverUIscreen);
+		buttons.Add(gameVars.adsTrainToGen);
 		gameVars.txtStats = new Text[9];
 		for (int i = 0; i < 9; i++) gameVars.txtStats[i] = Label("txtStats" + i, gameVars.statscreen);
 		manager.meterTxt = Label("meterTxt", gameVars.gameStatGameObject);
@@ -490,7 +492,7 @@ public static class Scene
 		return go;
 	}
 
-	// A button the player may press now and then (shown by `screen` when on).
+	// A button the player may press now and then (shown by `screen` when on and grown above scale 0).
 	static GameObject Button(string name, GameObject parent)
 	{
 		var go = Off(Make(name, parent));

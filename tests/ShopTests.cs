@@ -13,7 +13,7 @@ public class ShopTests : SceneTest {
 		Assert.False(Shop.guns[4].isUnlocked);
 		Wait(1.6f);
 		Assert.False(Shop.warning.activeSelf);
-		Do("Manager addBadge 1200");
+		Manager.instance.addBadge(1200);
 		Do("ShopManager buyGun 4");
 		Do("ShopManager buyGun 4");
 		Assert.Equal(1080, Manager.instance.TATAY_BADGE);
@@ -32,13 +32,13 @@ public class ShopTests : SceneTest {
 
 	[Fact]
 	public void TheExactPriceBuysAndTheNewMarkShowsOnlyWhenAGunIsAffordable(){
-		Do("Manager addBadge 49");
+		Manager.instance.addBadge(49);
 		Do("ShopManager checkNotify");
 		Assert.False(Shop.notifyNEW.activeSelf);
 		Do("ShopManager buyGun 11");
 		Assert.False(Shop.guns[11].isUnlocked);
 		Assert.Equal(49, Manager.instance.TATAY_BADGE);
-		Do("Manager addBadge 1");
+		Manager.instance.addBadge(1);
 		Do("ShopManager checkNotify");
 		Assert.True(Shop.notifyNEW.activeSelf);
 		Do("GameVars showShopScreen");
@@ -59,6 +59,7 @@ public class ShopTests : SceneTest {
 		Assert.True(Screen("purchaseLoadingScreen").activeSelf);
 		Wait(0.1f);
 		Assert.False(Screen("purchaseLoadingScreen").activeSelf);
+		Assert.StartsWith("refused", Do("InAppPurchase succesOnBuyBadge750"));
 		Assert.Equal(0, Manager.instance.TATAY_BADGE);
 		Sdkbox.IAP.payNextPurchaseForTest(iap);
 		Do("InAppPurchase Purchase buy_badge_750");
