@@ -81,9 +81,7 @@ public class GameOverTests : RunTest {
 		Die();
 		Assert.Equal(1, VungleAds.instance.shownCount);
 		Assert.Equal(0, UnityAds.instance.shownCount);
-		Do("online on");
-		Sdkbox.IAP.payNextPurchaseForTest(Object.FindObjectOfType<Sdkbox.IAP>());
-		Do("InAppPurchase Purchase buy_badge_750");
+		BuyBadges("buy_badge_750");
 		Restart(2);
 		Die();
 		Assert.Equal(0, G.adMob.interShownCount);

@@ -4,13 +4,6 @@ using UnityEngine;
 public abstract class PoweredRunTest : SceneTest {
 	protected float t0;
 
-	protected static void BuyBadges(string product){
-		Do("online on");
-		Sdkbox.IAP.payNextPurchaseForTest(UnityEngine.Object.FindObjectOfType<Sdkbox.IAP>());
-		Do("InAppPurchase Purchase " + product);
-		Wait(1.5f);
-	}
-
 	protected void StartRun(){
 		Do("GameVars startNow");
 		t0 = Time.time;

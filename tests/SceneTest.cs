@@ -30,6 +30,14 @@ public abstract class SceneTest {
 		return Commands.Run(line);
 	}
 
+	// A purchase that the store pays (only a test can make it pay), online, and its answer.
+	protected static void BuyBadges(string product){
+		Do("online on");
+		Sdkbox.IAP.payNextPurchaseForTest(UnityEngine.Object.FindObjectOfType<Sdkbox.IAP>());
+		Do("InAppPurchase Purchase " + product);
+		Wait(1.5f);
+	}
+
 	protected static void Wait(float seconds){
 		Host.Run(seconds);
 	}

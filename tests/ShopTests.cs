@@ -78,15 +78,10 @@ public class ShopTests : SceneTest {
 
 	[Fact]
 	public void AnUnknownProductPaysNothingAndABuyerSeesNoAdsAfterTheNextLaunch(){
-		Do("online on");
-		Sdkbox.IAP.payNextPurchaseForTest(Object.FindObjectOfType<Sdkbox.IAP>());
-		Do("InAppPurchase Purchase buy_badge_1");
-		Wait(1.5f);
+		BuyBadges("buy_badge_1");
 		Assert.False(Screen("purchaseLoadingScreen").activeSelf);
 		Assert.Equal(0, Manager.instance.TATAY_BADGE);
-		Sdkbox.IAP.payNextPurchaseForTest(Object.FindObjectOfType<Sdkbox.IAP>());
-		Do("InAppPurchase Purchase buy_badge_3000");
-		Wait(1.5f);
+		BuyBadges("buy_badge_3000");
 		Assert.Equal(3000, Manager.instance.TATAY_BADGE);
 		Relaunch();
 		Assert.False(Manager.instance.GAME_HAS_ADS);
