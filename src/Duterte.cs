@@ -348,10 +348,14 @@ public class Duterte : MonoBehaviour {
 
 	public void RAPID_WAVE_ATTACK()
 	{
+		// A tap while a burst runs is ignored, so a second repeat never stacks under the same name.
+		if(isHavingRapidWave)
+		{
+			return;
+		}
 		isHavingRapidWave = true;
 		// Starts at 0 s and repeats every 0.15 s until generateWave cancels it or StopRapidWave is
-		// called. A second call without stopping first would stack another repeat under the same
-		// name.
+		// called.
 		InvokeRepeating("generateWave", 0f ,0.15f);
 	}
 

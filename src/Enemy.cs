@@ -164,7 +164,7 @@ public class Enemy : MonoBehaviour {
 	/// </summary>
 	void minusLifeFire(){
 
-		if (!isOnFire || !gameObject.activeSelf || life <= 0 || GameVars.instance.isGameOver)
+		if (!isOnFire || isDead || !gameObject.activeSelf || life <= 0 || GameVars.instance.isGameOver)
 			return;
 
 		if (lakasFireDamageFireball) {
@@ -576,8 +576,15 @@ public class Enemy : MonoBehaviour {
 					if (!isMotorCycle) {
 						SLICE_SELF ();
 						// Slicing pools the enemy directly without going through
-						// gotoAnimationDead, so the enemy count and kill tally are updated here.
+						// gotoAnimationDead, so the enemy and addict counts, the killer flag and
+						// the kill tally are updated here.
 						GameVars.instance.enemyCount -= 1; 
+						if (isAdictEnemy) {
+							GameVars.instance.adictOnGame -= 1;
+						}
+						if (isKiller) {
+							GameVars.instance.killerIsAlive = false;
+						}
 						GameVars.instance.kills++;
 					}
 				}

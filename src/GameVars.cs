@@ -1020,7 +1020,7 @@ public class GameVars : MonoBehaviour {
 		string AppCaption = "Tulungan naten si Duterte puksain ang masasamang loob!";
 		string AppDescription = "Duterte game! My score is "+ (instance.score)+"!";
 		string FacebookMessage = "DuterteTheGame";
-		Application.OpenURL("http://facebook.com/dialog/feed?app_id="+AppID+"&link="+AppURL+"&picture="+ImageFB+"&name="+WWW.EscapeURL(AppName)+"&caption="+WWW.EscapeURL(AppCaption)+"&description="+WWW.EscapeURL(AppDescription)+"&message="+WWW.EscapeURL(FacebookMessage)+"&redirect_uri="+AppURL+"&display=touch");
+		Application.OpenURL("http://facebook.com/dialog/feed?app_id="+AppID+"&link="+WWW.EscapeURL(AppURL)+"&picture="+ImageFB+"&name="+WWW.EscapeURL(AppName)+"&caption="+WWW.EscapeURL(AppCaption)+"&description="+WWW.EscapeURL(AppDescription)+"&message="+WWW.EscapeURL(FacebookMessage)+"&redirect_uri="+WWW.EscapeURL(AppURL)+"&display=touch");
 		
 	}
 

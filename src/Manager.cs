@@ -171,13 +171,13 @@ public class Manager : MonoBehaviour {
 				genAnotherBonusWeapon ();
 			} else {
 				float nextSpawnLenght;
-				if (GameVars.instance.magazine >= 100) {
+				if (ShopManager.instance.guns[GameVars.instance.weaponKind].magazine >= 100) {
 					nextSpawnLenght = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.33f;
 				}else{
 					nextSpawnLenght = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.25f;
 				
 				}
-				if(GameVars.instance.magazine >= 120){
+				if(ShopManager.instance.guns[GameVars.instance.weaponKind].magazine >= 120){
 					nextSpawnLenght = 70f;
 				}
 				if(GameVars.instance.isAutomaticRifle || GameVars.instance.isOneShoot){

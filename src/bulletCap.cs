@@ -20,6 +20,8 @@ public class bulletCap : MonoBehaviour {
 		// The range spans zero, so the cap may fly left or right.
 		rigidBody.AddForce(Vector2.left * lorravelTools.randomDecimal(-1200,1200));
 		
+		// A cap pooled early on contact may still have the last enable's timer pending.
+		CancelInvoke("balikSaPool");
 		Invoke("balikSaPool",12);
 		
 		isDone = false;

@@ -25,9 +25,9 @@ public class fire : MonoBehaviour {
 	
 	void OnDisable()
 	{
-		// Pending fades are dropped so a reused fire keeps no timer from a past life.
+		// Pending fades and pool calls are dropped so a reused fire keeps no timer from a past life.
 		CancelInvoke("fadeNow");
-		CancelInvoke("fadeNow");
+		CancelInvoke("pool");
 	}
 	
 	

@@ -64,6 +64,8 @@ public class fireBomb : MonoBehaviour {
 	
 	void createFire(Vector2 pos)
 	{
+		// The flag is set again on landing, since a bomb spawned later may have changed it.
+		GameVars.instance.isFireDrumWave = isFireDrum;
 		ObjectPool.instance.GetObjectForType("fireWave", true, pos,1);
 	}
 	

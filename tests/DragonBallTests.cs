@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,8 +34,11 @@ public class DragonBallTests : PoweredRunTest {
 	public void FreshSaveShowcaseFormEndsAfterOneSliceWithoutTheUnlock(){
 		ChargeFreshRun();
 		Assert.True(G.IS_SUPER_SAYAN_3 && !G.SUPER_SAYANG3_IS_UNLOCK);
-		Do("Duterte fireGunDown");
-		Wait(3);
+		// taps during the burst start no second one: it still runs at 1.5 s and costs 76
+		for (int i = 0; i < 3; i++) { Do("Duterte fireGunDown"); Wait(0.3f); }
+		Wait(0.6f);
+		Assert.True(G.duterte.isHavingRapidWave);
+		Wait(1.5f);
 		Assert.Equal(324, G.magazine);
 		Do("Duterte fireGunDown");
 		Wait(0.5f);
@@ -42,6 +46,35 @@ public class DragonBallTests : PoweredRunTest {
 		Assert.True(G.isUsingMainHandgun);
 		Assert.Equal(264f / 400f, G.duterte.sayanMeter.fillAmount, 3);
 	}
+
+	[Fact] // a burning motorcycle killed by the wave, and an addict and a killer killed by the slice, each leave the counts once
+	public void WaveAndSliceKillsKeepTheEnemyCountsTrue(){
+		ChargeFreshRun();
+		var motor = Spawn("enemyMotor", 4);
+		ObjectPool.instance.GetObjectForType("fireWave", true, motor.transform.position, 1);
+		Wait(0.3f);
+		Assert.True(motor.GetComponent<Enemy>().fireSelf.activeSelf);
+		Do("Duterte fireGunDown");
+		Wait(3);
+		Assert.True(motor.GetComponent<Enemy>().isDead);
+		Assert.Equal(Live().Length, G.enemyCount);
+		G.killerIsAlive = true; // as the killer spawner sets it
+		var sliced = new[] { Spawn("enemyAdict", 3), Spawn("enemyKiller", 3) };
+		Do("Duterte fireGunDown");
+		Wait(0.5f);
+		Assert.DoesNotContain(sliced, e => e.activeSelf);
+		Assert.Equal(Live().Length, G.enemyCount);
+		Assert.Equal(Live().Count(e => e.name == "enemyAdict"), G.adictOnGame);
+		Assert.Equal(Live().Any(e => e.name == "enemyKiller"), G.killerIsAlive);
+	}
+
+	// an enemy from the pool, moved from the spawn edge to x metres ahead of the hero
+	static GameObject Spawn(string name, float x){
+		var e = ObjectPool.instance.GetObjectForType(name, true, Vector2.zero, 1, true);
+		lorravelTools.setGameObjectX(e, G.duterte.transform.position.x + x);
+		return e;
+	}
+	static GameObject[] Live() => GameObject.FindGameObjectsWithTag("enemy").Where(e => !e.GetComponent<Enemy>().isDead && e.name != "bigBoss").ToArray();
 
 	[Fact] // gun 27 without 28 on a later launch: no charge button, a wave drains 1 a step, and the wave that empties the meter gives the handgun
 	public void WithoutTheStrongerFormWavesDrainSlowlyAndTheLastGivesTheHandgun(){

@@ -130,7 +130,10 @@ public class RunTests : SceneTest {
 		Wait(0.5f);
 		Do("Duterte CHARGE_SUPER_SAYAN");
 		Wait(7);
-		for (int i = 0; i < 3; i++) { Do("Duterte fireGunDown"); Wait(1); }
+		Do("Duterte fireGunDown");
+		Wait(3);
+		Do("Duterte fireGunDown");
+		Wait(1);
 		Assert.Equal(1, Tagged("bonusBato"));
 		GameObject arrow = tutorial1st.instance.tutorialArrow;
 		for (int i = 0; i < 20 && !arrow.activeSelf; i++) { Do("Duterte fireGunDown"); Wait(0.5f); Do("Duterte fireGunUp"); Wait(0.5f); }
