@@ -57,15 +57,15 @@ public class DragonBallTests : PoweredRunTest {
 		Do("Duterte fireGunDown");
 		Wait(3);
 		Assert.True(motor.GetComponent<Enemy>().isDead);
-		Assert.Equal(Live().Length, G.enemyCount);
+		Assert.Equal(Live(false).Length, G.enemyCount);
 		G.killerIsAlive = true; // as the killer spawner sets it
 		var sliced = new[] { Spawn("enemyAdict", 3), Spawn("enemyKiller", 3) };
 		Do("Duterte fireGunDown");
 		Wait(0.5f);
 		Assert.DoesNotContain(sliced, e => e.activeSelf);
-		Assert.Equal(Live().Length, G.enemyCount);
-		Assert.Equal(Live().Count(e => e.name == "enemyAdict"), G.adictOnGame);
-		Assert.Equal(Live().Any(e => e.name == "enemyKiller"), G.killerIsAlive);
+		Assert.Equal(Live(false).Length, G.enemyCount);
+		Assert.Equal(Live(false).Count(e => e.name == "enemyAdict"), G.adictOnGame);
+		Assert.Equal(Live(false).Any(e => e.name == "enemyKiller"), G.killerIsAlive);
 	}
 
 	// an enemy from the pool, moved from the spawn edge to x metres ahead of the hero
@@ -74,7 +74,6 @@ public class DragonBallTests : PoweredRunTest {
 		lorravelTools.setGameObjectX(e, G.duterte.transform.position.x + x);
 		return e;
 	}
-	static GameObject[] Live() => GameObject.FindGameObjectsWithTag("enemy").Where(e => !e.GetComponent<Enemy>().isDead && e.name != "bigBoss").ToArray();
 
 	[Fact] // gun 27 without 28 on a later launch: no charge button, a wave drains 1 a step, and the wave that empties the meter gives the handgun
 	public void WithoutTheStrongerFormWavesDrainSlowlyAndTheLastGivesTheHandgun(){

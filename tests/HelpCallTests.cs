@@ -13,9 +13,6 @@ public class HelpCallTests : PoweredRunTest {
 		Assert.False(G.duterte.isDead);
 	}
 
-	static GameObject[] Live(bool waves) => GameObject.FindGameObjectsWithTag("enemy").Where(e => !e.GetComponent<Enemy>().isDead && e.name != "bigBoss"
-		&& (!waves || e.name == "enemyThief" || e.name == "enemyAdict")).ToArray();
-
 	[Fact] // Bato's shots kill enemies; then the flags are off, the hero walks, the ground moves and new enemies come
 	public void BatoKillsEnemiesAndTheRunGoesOn(){
 		Tutorial();

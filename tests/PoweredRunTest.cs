@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 public abstract class PoweredRunTest : SceneTest {
@@ -17,6 +18,10 @@ public abstract class PoweredRunTest : SceneTest {
 			Wait(every - 0.1f);
 		}
 	}
+
+	// live enemies other than the boss; waves: only the kinds that come in waves
+	protected static GameObject[] Live(bool waves) => GameObject.FindGameObjectsWithTag("enemy").Where(e => !e.GetComponent<Enemy>().isDead && e.name != "bigBoss"
+		&& (!waves || e.name == "enemyThief" || e.name == "enemyAdict")).ToArray();
 
 	// fresh save: start in the powered form and charge it to the stronger one
 	protected void ChargeFreshRun(){
