@@ -194,9 +194,9 @@ public class Duterte : MonoBehaviour {
 	public void updateSayanMeter()
 	{
 		float _val;
-		float _magMax = (float) GameVars.instance.magazine;
-		float _magOrig = (float)  ShopManager.instance.guns[kindIndex].magazine;
-		_val = _magMax /_magOrig ;
+		float _magCurrent = GameVars.instance.magazine;
+		float _magOrig = ShopManager.instance.guns[kindIndex].magazine;
+		_val = _magCurrent /_magOrig ;
 		sayanMeter.fillAmount = _val;
 
 		if(_val <= 0)
@@ -738,8 +738,7 @@ public class Duterte : MonoBehaviour {
 	
 		if(collision.gameObject.tag == "bonusWeapon")
 		{
-			BonusItem item = (collision.gameObject.GetComponent("BonusItem")) as BonusItem;
-			item.equipWeapon();
+			collision.gameObject.GetComponent<BonusItem>().equipWeapon();
 		}
 
 		if(collision.gameObject.tag == "bonusBato")

@@ -553,8 +553,7 @@ public class Enemy : MonoBehaviour {
 		}
 		// Negating the x scale turns the enemy around for the charge; reset() restores the
 		// positive scale.
-		float transScale = gameObject.transform.localScale.x;
-		lorravelTools.setScaleX (gameObject, transScale * -1);
+		lorravelTools.setScaleX (gameObject, gameObject.transform.localScale.x * -1);
 		sugodMgaKapatid = true;
 		gotoAnimationWalk ();
 	}
@@ -1186,8 +1185,7 @@ public class Enemy : MonoBehaviour {
 
 		// Fraction of boss life left for the health bar; with 175 origLife and 70 life the fill is
 		// 0.4.
-		float amt = (float)life / (float)origLife;
-		Manager.instance.bigBossSettings.healthBarFill.fillAmount = amt;
+		Manager.instance.bigBossSettings.healthBarFill.fillAmount = life / origLife;
 	}
 
 	void resetColor(){

@@ -305,8 +305,7 @@ public class GameVars : MonoBehaviour {
 			overAllBigBossBest = PlayerPrefs.GetInt ("ov_bigBossBest" + saveFileName);
 		}
 		if(instance.isUsingMainHandgun && !IS_SUPER_SAYAN){
-			GameObject[] objs = GameObject.FindGameObjectsWithTag ("bonusWeapon");
-			if (objs.Length <= 0) {
+			if (GameObject.FindGameObjectsWithTag ("bonusWeapon").Length <= 0) {
 				genAnotherBonusWeapon();
 			}
 		}

@@ -44,7 +44,7 @@ public class bulletHit : MonoBehaviour {
 	{
 		if (collision.gameObject.tag == "enemy")
 		{
-			Enemy thisenemy = collision.gameObject.GetComponent("Enemy") as Enemy;
+			Enemy thisenemy = collision.gameObject.GetComponent<Enemy>();
 			
 			if (isIceBullet == true)
 			{

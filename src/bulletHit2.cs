@@ -13,7 +13,7 @@ public class bulletHit2 : MonoBehaviour {
 	{
 		if (collision.gameObject.tag == "enemy")
 		{
-			Enemy thisenemy = collision.gameObject.GetComponent("Enemy") as Enemy;
+			Enemy thisenemy = collision.gameObject.GetComponent<Enemy>();
 			// Damages on every enemy contact and is not pooled, so one bullet can hit several
 			// enemies.
 			thisenemy.minusLife(gameObject,false,false,false,false);

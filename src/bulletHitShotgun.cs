@@ -15,7 +15,7 @@ public class bulletHitShotgun : MonoBehaviour {
 	{
 		if (collision.gameObject.tag == "enemy")
 		{
-			Enemy thisenemy = collision.gameObject.GetComponent("Enemy") as Enemy;
+			Enemy thisenemy = collision.gameObject.GetComponent<Enemy>();
 			thisenemy.minusLife(gameObject,false,false,false,false);
 			
 			// The pellet is pooled after its first enemy hit.

@@ -24,7 +24,7 @@ public class dragonball : MonoBehaviour {
 		
 		if (GameVars.instance.stopGroundSpeed == true) return;
 		
-		GameVars.instance.globalMoveX(myTransform, -0.41250002f);
+		GameVars.instance.globalMoveX(myTransform, -0.33f * 1.25f);
 		
 	}
 	

@@ -43,8 +43,6 @@ public class rocket : MonoBehaviour {
 	{
 		if (collision.gameObject.tag == "enemy")
 		{
-			Enemy thisenemy = collision.gameObject.GetComponent("Enemy") as Enemy;
-	
 	SoundSystem.instance.playAudioClip(SoundSystem.instance.explotion,1, false);
 	// The explosion appears 1.5 ahead of the rocket; the rocket does not call minusLife on the
 	// enemy.
