@@ -824,9 +824,9 @@ public class GameVars : MonoBehaviour {
 			}
 		}
 		duterte.StopSuperSayanChargeForCleaning ();
-		GameObject[] fires = GameObject.FindGameObjectsWithTag ("dragonbull");
-		for (int i = 0; i <= fires.Length - 1; i++) {
-			fires[i].GetComponent<dragonball>().poolIt();
+		GameObject[] dragonBalls = GameObject.FindGameObjectsWithTag ("dragonbull");
+		for (int i = 0; i <= dragonBalls.Length - 1; i++) {
+			dragonBalls[i].GetComponent<dragonball>().poolIt();
 		}
 		// Marks the super sayan 3 showcase as seen on the second game over of a first session, so
 		// the rate-us prompt in restartGame can appear.
@@ -905,9 +905,9 @@ public class GameVars : MonoBehaviour {
 		for(int i=0; i <= fires.Length-1; i++){
 			fires[i].GetComponent<fire>().pool();
 		}
-		GameObject[] objs2 = GameObject.FindGameObjectsWithTag ("star");
-		for(int i=0; i <= objs2.Length-1; i++){
-			objs2[i].GetComponent<star>().poolIt();
+		GameObject[] stars = GameObject.FindGameObjectsWithTag ("star");
+		for(int i=0; i <= stars.Length-1; i++){
+			stars[i].GetComponent<star>().poolIt();
 		}
 		GameObject[] poolHalf = GameObject.FindGameObjectsWithTag ("halfBodyEnemy");
 		for(int i=0; i <= poolHalf.Length-1; i++){
@@ -1025,9 +1025,9 @@ public class GameVars : MonoBehaviour {
 
 
 	public void TwitterPost(){
-		string q = "LOL #DuterteGame! \n My highscore is "+ Mathf.Round(score) + "!  you can download it here "+ freeAppLink;
+		string tweetText = "LOL #DuterteGame! \n My highscore is "+ Mathf.Round(score) + "!  you can download it here "+ freeAppLink;
 
-		Application.OpenURL("https://twitter.com/intent/tweet?text="+ WWW.EscapeURL(q));
+		Application.OpenURL("https://twitter.com/intent/tweet?text="+ WWW.EscapeURL(tweetText));
 	}
 	public void showCredits(){
 		creditsScreen.SetActive(true);
@@ -1258,40 +1258,41 @@ public class GameVars : MonoBehaviour {
 		if (!ShopManager.instance.guns [27].isUnlocked) {
 			return;
 		}
-		int best = 0;
+		int baseDelay = 0;
 		if (isSecond) {
 			if(instance.SUPER_SAYANG3_IS_UNLOCK	){
-				best = lorravelTools.randomInt (180, 187);
+				baseDelay = lorravelTools.randomInt (180, 187);
 			}else{
-				best = lorravelTools.randomInt (180, 192);
+				baseDelay = lorravelTools.randomInt (180, 192);
 			}
 		} else {
 			if(instance.SUPER_SAYANG3_IS_UNLOCK	){
-				best = lorravelTools.randomInt (33, 40);
+				baseDelay = lorravelTools.randomInt (33, 40);
 			}else{
-				best = lorravelTools.randomInt (20, 45);
+				baseDelay = lorravelTools.randomInt (20, 45);
 			}
 		}
 
-		int bad = 0;
+		int extraSpread = 0;
 
 		if(gameOverCount >= 2 && lorravelTools.randomInt (1, 3) == 1){
 			if(instance.SUPER_SAYANG3_IS_UNLOCK	){
-				bad = 7;
+				extraSpread = 7;
 			}else{
-				bad = 10;
+				extraSpread = 10;
 			}
 		}
 
-		// Seven spawn times are spread over the run, offset by best. For example, with best 35 the
-		// first ball comes at 47–49 s and the last at 142–168 s, or up to 178 s when bad is 10.
-		int val1 = (lorravelTools.randomInt (12, 14))+best;
-		int val2 = (lorravelTools.randomInt (15, 17))+best;
-		int val3 = (lorravelTools.randomInt (18, 55))+best;
-		int val4 = (lorravelTools.randomInt (70, 77))+best;
-		int val5 = (lorravelTools.randomInt (86, 90))+best;
-		int val6 = (lorravelTools.randomInt (97, 103))+best;
-		int val7 = ( lorravelTools.randomInt (107, (133+bad)))+best;
+		// Seven spawn times are spread over the run, offset by baseDelay. For example, with baseDelay
+		// 35 the first ball comes at 47–49 s and the last at 142–168 s, or up to 178 s when
+		// extraSpread is 10.
+		int val1 = (lorravelTools.randomInt (12, 14))+baseDelay;
+		int val2 = (lorravelTools.randomInt (15, 17))+baseDelay;
+		int val3 = (lorravelTools.randomInt (18, 55))+baseDelay;
+		int val4 = (lorravelTools.randomInt (70, 77))+baseDelay;
+		int val5 = (lorravelTools.randomInt (86, 90))+baseDelay;
+		int val6 = (lorravelTools.randomInt (97, 103))+baseDelay;
+		int val7 = ( lorravelTools.randomInt (107, (133+extraSpread)))+baseDelay;
 		// On early starts, meters ≤ 10, that match a showcase or recent-purchase condition, all
 		// seven balls come within 10 s instead.
 		if ((gameOverCount>=3 && lorravelTools.randomInt (1, 5) == 1 && instance.SUPER_SAYANG3_IS_UNLOCK && meters <= 10)|| (gameOverCount == 0 && lorravelTools.randomInt (1, 3) == 1 && meters <= 10)
