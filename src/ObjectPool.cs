@@ -33,7 +33,7 @@ public class ObjectPool : MonoBehaviour {
 		GameObject prefab = objectPrefabs[i];
 		bool wasActive = prefab.activeSelf;
 		prefab.SetActive(false);
-		GameObject newObj = Object.Instantiate(prefab) as GameObject;
+		GameObject newObj = Object.Instantiate(prefab);
 		prefab.SetActive(wasActive);
 		newObj.name = prefab.name;
 		return newObj;
