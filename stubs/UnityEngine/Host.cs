@@ -170,7 +170,7 @@ namespace UnityEngine
 	// Object.Instantiate: deep copy of a hierarchy with Unity-style serialization of MonoBehaviour fields.
 	static class Cloner
 	{
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original)
 		{
 			GameObject src = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -178,8 +178,6 @@ namespace UnityEngine
 			copy.name = src.name + "(Clone)";
 			foreach (var pair in map.ToList())
 				if (pair.Key is MonoBehaviour) CopyFields(pair.Key, pair.Value, typeof(MonoBehaviour), map);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			Host.Refresh(copy);
 			return (Object)map[original];
 		}
